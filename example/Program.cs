@@ -6,6 +6,7 @@ var builder = new ContainerBuilder();
 RegisterAttribute.RegisterTypes(builder, typeof(CSRPlayer).Assembly);
 var player = builder.Build().Resolve<ISRCopyMapPlayer>();
 player.CopyMapManager = new Manager();
+player.SetOnExitCallBack(() => Console.WriteLine("Exited the copy map"));
 foreach (var path in args)
 {
     Console.WriteLine(player.EnterCopyMap(path, () => Console.WriteLine("Loaded " + path)));

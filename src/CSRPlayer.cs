@@ -63,6 +63,7 @@ namespace SRCopyMapPlayer
             CopyMapManager.ExitCopyMap();
            
             NdGuiPath.RemoveFairyGUISearchPath(NdGuiPath.GetWWWStreamPath(Path.Combine(_mainPath, "ui")));
+            _exitCallBack?.Invoke();
         }
 
         #region 

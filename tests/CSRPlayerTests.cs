@@ -79,15 +79,15 @@ public class CSRPlayerTests : ICopyMapManager
     }
 
     [Fact]
-    public void ExitThenRemovesUIPath()
+    public void ExitThenRemovesUIPathThenCallsBack()
     {
         var player = Player();
         player.CopyMapManager = this;
+        player.SetOnExitCallBack(() => _log.Add("callback " + Paths.Contains("file://maps/exit/ui")));
         player.EnterCopyMap("maps/exit");
         player.EnterCopyMap("maps/exit");
         player.ExitCopyMap();
-        Assert.Equal(new[] { "manager True" }, _log);
-        Assert.DoesNotContain("file://maps/exit/ui", Paths);
+        Assert.Equal(new[] { "manager True", "callback False" }, _log);
         Assert.Throws<NullReferenceException>(() => Player().ExitCopyMap());
     }
 }
