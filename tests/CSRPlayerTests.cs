@@ -85,7 +85,7 @@ public class CSRPlayerTests : ICopyMapManager
         player.CopyMapManager = this;
         player.SetOnExitCallBack(() => _log.Add("callback " + Paths.Contains("file://maps/exit/ui")));
         player.EnterCopyMap("maps/exit");
-        player.EnterCopyMap("maps/exit");
+        player.EnterCopyMap("maps/exit"); // the path is added once
         player.ExitCopyMap();
         Assert.Equal(new[] { "manager True", "callback False" }, _log);
         Assert.Throws<NullReferenceException>(() => Player().ExitCopyMap());
