@@ -8,7 +8,7 @@ namespace SRCopyMapPlayer
     /// Registered as a singleton, so the UI path, callbacks and manager set here are shared by
     /// every caller.
     /// </summary>
-    [RegisterAttribute(Singleton = true)]
+    [Register(Singleton = true)]
     public class CSRPlayer : ISRCopyMapPlayer
     {
         Action _exitCallBack;
